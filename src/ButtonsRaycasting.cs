@@ -44,7 +44,7 @@ public class ButtonsRaycasting : MonoBehaviour {
                     bombb.GetComponent<bomb>().instantiatebomb();
                     // Both coroutines start together. At 1 second the animal idles and its EnemyAI
                     // is disabled; at 5 seconds it walks again, giving a 4-second halt per bomb.
-                    // The animations play on this object's Animation, not the animal's.
+                    // The animations play on the animal's Animation.
                     this.StartCoroutine("wait2sec");
                     this.StartCoroutine("wait");
                     i++;
@@ -124,7 +124,7 @@ public class ButtonsRaycasting : MonoBehaviour {
     {
         yield return new WaitForSeconds(5);
         print("good");
-        GetComponent<Animation>().CrossFade(walk.name);
+        animal.GetComponent<Animation>().CrossFade(walk.name);
         animal.GetComponent<EnemyAI>().enabled = true;
        
    
@@ -133,7 +133,7 @@ public class ButtonsRaycasting : MonoBehaviour {
     {
         yield return new WaitForSeconds(1);
         print("good");
-        GetComponent<Animation>().CrossFade(idle.name);
+        animal.GetComponent<Animation>().CrossFade(idle.name);
         animal.GetComponent<EnemyAI>().enabled = false;
     }
     /// <summary>

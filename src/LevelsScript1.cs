@@ -101,7 +101,7 @@ public class LevelsScript1 : MonoBehaviour
 				if(hit.collider.name=="back")
 				{
 					
-					Application.LoadLevel("ManuScene");
+					Application.LoadLevel("MenuScene");
 				}
 
 				// The background is swapped for the loading panel after any release over a
