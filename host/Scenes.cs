@@ -112,11 +112,8 @@ public static class Scenes
     }
 
     /// <summary>A heart 2 units in front of its animal, in the way of a bullet down that lane.</summary>
-    static GameObject Heart(string name, GameObject animal, string tag)
-    {
-        var heart = Box(Make(name, V(0, 0, 2), animal.transform, tag), 0.6f, 0.6f, 0.6f);
-        return heart;
-    }
+    static GameObject Heart(string name, GameObject animal, string tag) =>
+        Box(Make(name, V(0, 0, 2), animal.transform, tag), 0.6f, 0.6f, 0.6f);
 
     /// <summary>The bomb handlers share these field names; the one of the level gets totalbamb above 0.</summary>
     static void BombHandler(MonoBehaviour handler, int totalbamb)
@@ -170,9 +167,10 @@ public static class Scenes
         bomb.fire = new AudioClip { name = "fire" };
         var projectile = Box(Make("projectile", V(0, 0, 0)), 0.5f, 0.5f, 0.5f);
         bomb.bullet = projectile.AddComponent<Rigidbody>();
-        projectile.AddComponent<Oncollissionbullet>().blast = Make("blast", V(0, 0, 0));
+        var blast = Make("blast", V(0, 0, 0));
+        projectile.AddComponent<Oncollissionbullet>().blast = blast;
         Engine.KeepOut(projectile);
-        Engine.KeepOut(bomb.bullet.GetComponent<Oncollissionbullet>().blast);
+        Engine.KeepOut(blast);
 
         var hearts = new[] { "Heart1", "Heart2", "Heart3" }.Select(name => Box(Make(name, V(0, -50, 0), tag: "Heart"), 0.6f, 0.6f, 0.6f)).ToArray();
         var animals = new List<GameObject>();

@@ -94,17 +94,10 @@ namespace UnityEngine
 
         public static void Destroy(Object o)
         {
-            if (o is GameObject go)
-            {
-                go.destroyed = true;
-                Engine.objects.Remove(go);
-                foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
-            }
-            else if (o is Component c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-            }
+            var go = (GameObject)o;
+            go.destroyed = true;
+            Engine.objects.Remove(go);
+            foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
         }
     }
 
