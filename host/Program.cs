@@ -2,9 +2,9 @@
 // from standard input, one a line, until the input ends:
 //   tap NAME      press, then release, over the named object as the scene's camera sees it
 //   key NAME      a key held for one frame (Escape, F, P)
-// Each tap and key ends with one more frame, so that a scene it asked for is loaded.
 //   wait SECONDS  runs the frames of that many seconds
 //   show NAME     what the screen would show of that object
+// Each tap and key ends with one more frame, so that a scene it asked for is loaded.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -53,10 +53,7 @@ public static class Program
         }
     }
 
-    /// <summary>
-    /// The pointer goes over the object as the scene's camera (which looks down +z) sees it. The
-    /// fire, zoom and gunchange buttons' click events call switchgun.
-    /// </summary>
+    /// <summary>The fire, zoom and gunchange buttons' click events call switchgun.</summary>
     static void Tap(string name)
     {
         GameObject target = GameObject.Find(name);
@@ -65,16 +62,25 @@ public static class Program
             Console.WriteLine("nothing active named " + name);
             return;
         }
-        Vector3 offset = target.transform.position - Scenes.ui.transform.position;
-        Input.mousePosition = new Vector3(offset.x, offset.y, 0);
-        Input.press = true;
-        Engine.Frame();
+        Press(target);
         Input.release = true;
         Engine.Frame();
         switchgun click = GameObject.Find("switchgun")?.GetComponent<switchgun>();
         if (name == "fire") click.fire();
         if (name == "zoom") click.zoom();
         if (name == "gunchange") click.gunchange();
+        Engine.Frame();
+    }
+
+    /// <summary>
+    /// The press frame of a tap: the pointer goes over the object as the scene's camera (which
+    /// looks down +z) sees it.
+    /// </summary>
+    public static void Press(GameObject target)
+    {
+        Vector3 offset = target.transform.position - Scenes.ui.transform.position;
+        Input.mousePosition = new Vector3(offset.x, offset.y, 0);
+        Input.press = true;
         Engine.Frame();
     }
 

@@ -38,13 +38,7 @@ static class Game
     }
 
     /// <summary>The first half of a tap: the press frame alone.</summary>
-    public static void Press(string name)
-    {
-        Vector3 offset = Get(name).transform.position - Scenes.ui.transform.position;
-        Input.mousePosition = new Vector3(offset.x, offset.y, 0);
-        Input.press = true;
-        Engine.Frame();
-    }
+    public static void Press(string name) => Program.Press(Get(name));
 
     public static GameObject Get(string name) => Engine.objects.First(o => o.name == name);
     public static T Get<T>(string name) where T : class => Get(name).GetComponent<T>();
