@@ -40,7 +40,8 @@ public class EnemyAI : MonoBehaviour {
           {
               GetComponent<Animation>().CrossFade("getHit", 3f);
               // Starts a new coroutine every frame isShot stays true. Each one applies a single
-              // frame's run step after its delay.
+              // frame's run step after its delay, unless the script has been disabled (paused or
+              // killed) by then.
               StartCoroutine("wait2sec");
           }
           else
@@ -67,6 +68,7 @@ public class EnemyAI : MonoBehaviour {
      IEnumerator wait2sec()
     {
         yield return new WaitForSeconds(2);
+        if (!enabled) yield break;
         transform.LookAt(target1);
         myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * Time.deltaTime);
         if (Vector3.Distance(target.position, myTransform.position) > maxdistance)

@@ -29,6 +29,7 @@ public class bearAIL5 : MonoBehaviour {
 	
 	
 	private Transform myTransform; 
+	private bool attacked;
 	
 	
 	void Awake()
@@ -62,7 +63,7 @@ public class bearAIL5 : MonoBehaviour {
 		
 
 		// While isShot stays true, a new wait2sec starts every frame. Each chase step therefore
-		// runs two seconds after the frame that queued it.
+		// runs two seconds after the frame that queued it, if the script is still enabled then.
 		if(FPSInputController.isShot==true)
 		{
 			GetComponent<Animation>().CrossFade("2LegsRoar", 3f);
@@ -82,6 +83,7 @@ public class bearAIL5 : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(2);
+		if (!enabled) yield break;
 		
 		
 		transform.LookAt (target1);
@@ -138,10 +140,14 @@ public class bearAIL5 : MonoBehaviour {
 			transform.GetComponent<Rigidbody>().isKinematic=true;
 			
 			
-			// The blood screen appears after 2 s. After 3 s it hides again and the mission fails.
-			StartCoroutine ("GameOverByAttack",2f);
+			// On the first attack only, the blood screen appears after 2 s. After 3 s it hides again
+			// and the mission fails.
+			if (!attacked) {
+				attacked = true;
+				StartCoroutine ("GameOverByAttack",2f);
 			
-			StartCoroutine ("GameOverByAttack111",2f);
+				StartCoroutine ("GameOverByAttack111",2f);
+			}
 			
 			
 			

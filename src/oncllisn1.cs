@@ -49,6 +49,7 @@ public class oncllisn1 : MonoBehaviour {
 			
 			GetComponent<Animation> ().CrossFade (die.name);
 			GetComponent<EnemyAI> ().enabled = false;
+			ab = 2;
 
 		}
 
@@ -59,8 +60,8 @@ public class oncllisn1 : MonoBehaviour {
 		
 		// num is static, so bullet hits on any instance of this class add to one shared count. The
 		// second counted hit kills whichever instance took it, counts the kill and resets num to
-		// 0.
-		if (col.collider.tag == "Bullet") {
+		// 0. An instance killed by hits (isstop) counts no more hits.
+		if (col.collider.tag == "Bullet" && !isstop) {
 			
 			print ("success");
 
@@ -78,6 +79,7 @@ public class oncllisn1 : MonoBehaviour {
 				GetComponent<EnemyAI>().enabled=false;
 				
 				GAMEStates.killedEnimies++;
+				isstop = true;
 				
 				
 				
@@ -148,11 +150,12 @@ public class oncllisn1 : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(5);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");
 		
-		// When the pause ends the walk clip resumes along with EnemyAI.
+		// When the pause ends the walk clip resumes along with EnemyAI, unless this enemy has died.
 		GetComponent<Animation>().CrossFade(walk.name);
 		
 		GetComponent<EnemyAI>().enabled=true;
@@ -166,6 +169,7 @@ public class oncllisn1 : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(1);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");

@@ -41,6 +41,7 @@ public class oncllisn2 : MonoBehaviour {
 			
 			GetComponent<Animation> ().CrossFade (die.name);
 			GetComponent<EnemyAI> ().enabled = false;
+			ab = 2;
 			
 		}
 
@@ -48,12 +49,12 @@ public class oncllisn2 : MonoBehaviour {
 	
 	/// <summary>
 	/// The shared static num means two hits across all instances of this class trigger a kill,
-	/// which then resets the count.
+	/// which then resets the count. An instance killed by hits (isstop) counts no more hits.
 	/// </summary>
 	void OnCollisionEnter(Collision col)
 	{
 		
-		if (col.collider.tag == "Bullet") {
+		if (col.collider.tag == "Bullet" && !isstop) {
 			
 			print ("success");
 			
@@ -71,6 +72,7 @@ public class oncllisn2 : MonoBehaviour {
 				GetComponent<EnemyAI>().enabled=false;
 				
 				GAMEStates.killedEnimies++;
+				isstop = true;
 				
 				
 				
@@ -114,7 +116,7 @@ public class oncllisn2 : MonoBehaviour {
 				
 				bombb.GetComponent<bomb>().instantiatebomb();
 				
-				// Idle with AI off after 1 s, AI back with walk after 5 s.
+				// Idle with AI off after 1 s, AI back with walk after 5 s, unless it has died.
 				StartCoroutine ("wait2sec");
 				
 				StartCoroutine ("wait");
@@ -142,6 +144,7 @@ public class oncllisn2 : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(5);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");
@@ -159,6 +162,7 @@ public class oncllisn2 : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(1);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");

@@ -41,7 +41,7 @@ public class oncllisnbear : MonoBehaviour {
 	void OnCollisionEnter(Collision col)
 	{
 		
-		if (col.collider.tag == "Bullet") {
+		if (col.collider.tag == "Bullet" && !isstop) {
 			
 			print ("success");
 			
@@ -58,6 +58,7 @@ public class oncllisnbear : MonoBehaviour {
 				GetComponent<bearAIL5>().enabled=false;
 				
 				GAMEStates.killedEnimies++;
+				isstop = true;
 				
 				
 				
@@ -101,7 +102,7 @@ public class oncllisnbear : MonoBehaviour {
 				
 				bombb.GetComponent<bomb>().instantiatebomb();
 				
-				// bearAIL5 is off from 1 s to 5 s after each drop.
+				// bearAIL5 is off from 1 s to 5 s after each drop, and stays off once the bear has died.
 				StartCoroutine ("wait2sec");
 				
 				StartCoroutine ("wait");
@@ -129,6 +130,7 @@ public class oncllisnbear : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(5);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");
@@ -146,6 +148,7 @@ public class oncllisnbear : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(1);
+		if (isstop || ab == 2) yield break;
 		
 		
 		print ("good");

@@ -183,6 +183,12 @@ public class JobTests
         Assert.True(Get("bloodscreen").activeSelf);
         Play("wait 1");
         Assert.True(Get("failedpanel").activeSelf);
+        Assert.False(Get("bloodscreen").activeSelf);
+
+        Open("Level 5");
+        Play("tap Thermal", "wait 2.1", "tap fire", "wait 3");
+        Assert.Equal("die", Clip("BEAR"));
+        Assert.Equal(new Vector3(0, 1, 30), Get("BEAR").transform.position);
     }
 
     [Fact]
@@ -203,6 +209,24 @@ public class JobTests
             Play("tap BombRelease", "tap BombRelease", "tap BombRelease");
             Assert.Equal(3, Lines("bomd"));
         }
+    }
+
+    [Fact]
+    public void AnAnimalKilledInABombPauseStaysDeadAndCountsOnce()
+    {
+        foreach (var (scene, animal, lane) in new[] { ("Level 3", "deer1", "wait 0"), ("Level 8", "deer2", "tap Right") })
+        {
+            Open(scene);
+            Play(lane, "tap BombRelease", "tap fire", "wait 0.7", "tap fire", "wait 0.7", "tap fire", "wait 0.7", "tap fire", "wait 4");
+            Assert.Equal(1, GAMEStates.killedEnimies);
+            Assert.Equal("die", Clip(animal));
+            Assert.False(Get<EnemyAI>(animal).enabled, scene);
+        }
+
+        Open("Level 5");
+        Play("tap BombRelease", "tap Thermal", "wait 2.1", "tap fire", "wait 4");
+        Assert.Equal("die", Clip("BEAR"));
+        Assert.False(Get<bearAIL5>("BEAR").enabled);
     }
 
     [Fact]
