@@ -20,8 +20,7 @@ public class instantiate : MonoBehaviour {
 			nextFire = Time.time + nextenemyinsdelay;
 			
 			
-			GameObject clone;
-			clone = Instantiate(enemyins, transform.position, transform.rotation)  as GameObject;
+			Instantiate(enemyins, transform.position, transform.rotation);
 			
 			num++;
 			
