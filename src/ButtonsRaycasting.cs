@@ -137,21 +137,21 @@ public class ButtonsRaycasting : MonoBehaviour {
         animal.GetComponent<EnemyAI>().enabled = false;
     }
     /// <summary>
-    /// go is a collider name, and GameObject.Find picks an active object by that name. Objects
-    /// without a SpriteRenderer are left as they are.
+    /// buttonName is a collider name, and GameObject.Find picks an active object by that name.
+    /// Objects without a SpriteRenderer are left as they are.
     /// </summary>
-    void ButtonSelector(string go,bool a)
+    void ButtonSelector(string buttonName,bool pressed)
     {
-        SpriteRenderer g = GameObject.Find(go).GetComponent<SpriteRenderer>();
-        if (g != null)
+        SpriteRenderer sprite = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+        if (sprite != null)
         {
-            if (a)
+            if (pressed)
             {
-                g.color = Color.gray;
+                sprite.color = Color.gray;
             }
             else
             {
-                g.color = Color.white;
+                sprite.color = Color.white;
             }
         }
     }

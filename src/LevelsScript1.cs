@@ -122,17 +122,17 @@ public class LevelsScript1 : MonoBehaviour
 
 
 	/// <summary>
-	/// Tints the object with this name: gray while pressed (a true), white on release. The object
+	/// Tints the object with this name: gray while pressed, white on release. The object
 	/// must have a SpriteRenderer.
 	/// </summary>
-	void ButtonSelector(string go,bool a)
+	void ButtonSelector(string buttonName,bool pressed)
 	{
-		var btn1=GameObject.Find (go).GetComponent<SpriteRenderer> ();
+		var sprite=GameObject.Find (buttonName).GetComponent<SpriteRenderer> ();
 
-		if (a==true) {
-			btn1.color=Color.gray;
+		if (pressed==true) {
+			sprite.color=Color.gray;
 		} else {
-			btn1.color=Color.white;
+			sprite.color=Color.white;
 		}
 
 		

@@ -100,18 +100,18 @@ public class ManuSceneScript : MonoBehaviour {
 	/// Same press and release tint as the level screen. Objects without a SpriteRenderer are
 	/// skipped.
 	/// </summary>
-	void ButtonSelector(string go,bool a)
+	void ButtonSelector(string buttonName,bool pressed)
 	{
-		var btn1=GameObject.Find (go).GetComponent<SpriteRenderer> ();
+		var sprite=GameObject.Find (buttonName).GetComponent<SpriteRenderer> ();
 		
 		
-		if (btn1!=null) {
-				if(a==true)
+		if (sprite!=null) {
+				if(pressed==true)
 				{
-				btn1.color=Color.gray;
+				sprite.color=Color.gray;
 				}else{
 				
-				btn1.color=Color.white;
+				sprite.color=Color.white;
 				}
 			
 			
