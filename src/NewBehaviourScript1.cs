@@ -8,7 +8,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	
 	private Vector3 defpos;
 	private Vector3 defscale;
-	private Vector3 defrotaiion;
+	private Vector3 defrotation;
 	
 	void Start () {
 		
