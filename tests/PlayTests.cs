@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of the plan, played through the scenes that host/ builds.</summary>
-public class JobTests
+/// <summary>One test for each part of the game, played through the scenes that host/ builds.</summary>
+public class PlayTests
 {
     [Fact]
     public void MainMenuAsksForAdsResetsTimeAndRoutesTaps()
